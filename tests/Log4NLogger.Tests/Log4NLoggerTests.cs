@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 
-using de.cyteren.logging;
 using log4net;
 using log4net.Appender;
 using log4net.Core;
@@ -127,12 +126,17 @@ namespace de.cyteren.logging.Tests
             Log log = new Log4NLogger(name);
             Func<bool>[] checks = { log.isTraceEnabled, log.isDebugEnabled, log.isInfoEnabled, log.isWarnEnabled, log.isErrorEnabled, log.isFatalEnabled };
 
-            logger.Level = Level.Info;
-            Assert.Equal(new[] { false, false, true, true, true, true }, Array.ConvertAll(checks, c => c()));
-            logger.Level = Level.Trace;
-            Assert.All(checks, c => Assert.True(c()));
-            logger.Level = Level.Off;
-            Assert.All(checks, c => Assert.False(c()));
+            // At each level the checks from that level up are on: at Info, trace and debug are
+            // off; at Trace, all are on; at Off, all are off.
+            Level[] levels = { Level.Trace, Level.Debug, Level.Info, Level.Warn, Level.Error, Level.Fatal, Level.Off };
+            for (int on = 0; on < levels.Length; on++)
+            {
+                logger.Level = levels[on];
+                for (int i = 0; i < checks.Length; i++)
+                {
+                    Assert.True(checks[i]() == (i >= on), levels[on] + ": check " + i);
+                }
+            }
         }
     }
 }
