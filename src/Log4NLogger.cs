@@ -2,12 +2,6 @@ using System.Runtime.CompilerServices;
 
 using IKVM.Attributes;
 
-using global::System;
-using global::System.Text;
-
-using global::de.cyteren.logging;
-
-
 #pragma warning disable 1591
 
 namespace de.cyteren.logging
