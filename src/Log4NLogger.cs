@@ -38,7 +38,7 @@ namespace de.cyteren.logging
             global::log4net.Core.ILogger logger2 = ((global::log4net.Core.ILoggerWrapper)log).Logger;
             // The exception argument is null because the Throwable is already part of the message
             // text.
-            logger2.Log(((global::System.Object)global::java.lang.Object.instancehelper_getClass((global::System.Object)logger2)).GetType(), global::log4net.Core.Level.Trace, (global::System.Object)Log4NLogger.combineMessageAndThrowable(obj, exception), (global::System.Exception)null);
+            logger2.Log(global::java.lang.Object.instancehelper_getClass(logger2).GetType(), global::log4net.Core.Level.Trace, Log4NLogger.combineMessageAndThrowable(obj, exception), null);
         }
 
         // Writes the exception first, then each cause in getCause order, each under a "Caused by:
@@ -59,7 +59,7 @@ namespace de.cyteren.logging
         [LineNumberTable(new byte[]{ 160, 93, 114, 108, 109, 108, 103 }), MethodImpl(MethodImplOptions.NoInlining)]
         private static void appendThrowableInfo(global::java.lang.StringBuilder stringBuilder, global::System.Exception exception)
         {
-            stringBuilder.append(global::java.lang.Object.instancehelper_getClass((global::System.Object)exception).getName());
+            stringBuilder.append(global::java.lang.Object.instancehelper_getClass(exception).getName());
             stringBuilder.append(": ");
             stringBuilder.append(global::java.lang.Throwable.instancehelper_getMessage(exception));
             stringBuilder.append("\n");
@@ -75,7 +75,7 @@ namespace de.cyteren.logging
             foreach (global::java.lang.StackTraceElement stackTraceElement in stackTrace)
             {
                 stringBuilder.append("\tat ");
-                stringBuilder.append((global::System.Object)stackTraceElement);
+                stringBuilder.append(stackTraceElement);
                 stringBuilder.append("\n");
             }
         }
@@ -99,7 +99,7 @@ namespace de.cyteren.logging
         {
             // The same folding is used by error, fatal, info and warn: appenders see a single
             // string and never a separate exception object.
-            this.log.Debug((global::System.Object)Log4NLogger.combineMessageAndThrowable(obj, exception));
+            this.log.Debug(Log4NLogger.combineMessageAndThrowable(obj, exception));
         }
 
         [LineNumberTable(new byte[]{ 5, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -111,7 +111,7 @@ namespace de.cyteren.logging
         [LineNumberTable(new byte[]{ 13, 114 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void error(global::System.Object obj, global::System.Exception exception)
         {
-            this.log.Error((global::System.Object)Log4NLogger.combineMessageAndThrowable(obj, exception));
+            this.log.Error(Log4NLogger.combineMessageAndThrowable(obj, exception));
         }
 
         [LineNumberTable(new byte[]{ 21, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -123,7 +123,7 @@ namespace de.cyteren.logging
         [LineNumberTable(new byte[]{ 29, 114 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void fatal(global::System.Object obj, global::System.Exception exception)
         {
-            this.log.Fatal((global::System.Object)Log4NLogger.combineMessageAndThrowable(obj, exception));
+            this.log.Fatal(Log4NLogger.combineMessageAndThrowable(obj, exception));
         }
 
         [LineNumberTable(new byte[]{ 37, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -135,7 +135,7 @@ namespace de.cyteren.logging
         [LineNumberTable(new byte[]{ 45, 114 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void info(global::System.Object obj, global::System.Exception exception)
         {
-            this.log.Info((global::System.Object)Log4NLogger.combineMessageAndThrowable(obj, exception));
+            this.log.Info(Log4NLogger.combineMessageAndThrowable(obj, exception));
         }
 
         [LineNumberTable(103), MethodImpl(MethodImplOptions.NoInlining)]
@@ -182,7 +182,7 @@ namespace de.cyteren.logging
         {
             // Delegates with a null Throwable, so the message is logged without any exception
             // text.
-            this.trace(obj, (global::System.Exception)null);
+            this.trace(obj, null);
         }
 
         [LineNumberTable(new byte[]{ 120, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -194,7 +194,7 @@ namespace de.cyteren.logging
         [LineNumberTable(new byte[]{ 160, 64, 114 }), MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void warn(global::System.Object obj, global::System.Exception exception)
         {
-            this.log.Warn((global::System.Object)Log4NLogger.combineMessageAndThrowable(obj, exception));
+            this.log.Warn(Log4NLogger.combineMessageAndThrowable(obj, exception));
         }
 
         [Modifiers(Modifiers.Final | Modifiers.Private)]
