@@ -35,10 +35,10 @@ namespace de.cyteren.logging
         {
             // ILog has no Trace method, so the underlying ILogger is used with Level.Trace. The
             // cast requires the ILog from LogManager to also be an ILoggerWrapper.
-            global::log4net.Core.ILogger logger2 = ((global::log4net.Core.ILoggerWrapper)log).Logger;
+            global::log4net.Core.ILogger logger = ((global::log4net.Core.ILoggerWrapper)log).Logger;
             // The exception argument is null because the Throwable is already part of the message
             // text.
-            logger2.Log(global::java.lang.Object.instancehelper_getClass(logger2).GetType(), global::log4net.Core.Level.Trace, Log4NLogger.combineMessageAndThrowable(obj, exception), null);
+            logger.Log(global::java.lang.Object.instancehelper_getClass(logger).GetType(), global::log4net.Core.Level.Trace, Log4NLogger.combineMessageAndThrowable(obj, exception), null);
         }
 
         // Writes the exception first, then each cause in getCause order, each under a "Caused by:
@@ -47,10 +47,10 @@ namespace de.cyteren.logging
         private static void appendThrowableAndCauses(global::java.lang.StringBuilder stringBuilder, global::System.Exception exception)
         {
             Log4NLogger.appendThrowableInfo(stringBuilder, exception);
-            for (global::System.Exception exception2 = global::java.lang.Throwable.instancehelper_getCause(exception); exception2 != null; exception2 = global::java.lang.Throwable.instancehelper_getCause(exception2))
+            for (global::System.Exception cause = global::java.lang.Throwable.instancehelper_getCause(exception); cause != null; cause = global::java.lang.Throwable.instancehelper_getCause(cause))
             {
                 stringBuilder.append("Caused by: ");
-                Log4NLogger.appendThrowableInfo(stringBuilder, exception2);
+                Log4NLogger.appendThrowableInfo(stringBuilder, cause);
             }
         }
 
@@ -80,12 +80,12 @@ namespace de.cyteren.logging
             }
         }
 
-        // The logger is looked up by name, so instances created with the same text write to the
+        // The logger is looked up by name, so instances created with the same name write to the
         // same log4net logger and its configured appenders.
         [LineNumberTable(new byte[]{ 159, 172, 104, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
-        public Log4NLogger(global::System.String text)
+        public Log4NLogger(global::System.String name)
         {
-            this.log = global::log4net.LogManager.GetLogger(text);
+            this.log = global::log4net.LogManager.GetLogger(name);
         }
 
         [LineNumberTable(new byte[]{ 159, 181, 108 }), MethodImpl(MethodImplOptions.NoInlining)]
@@ -167,8 +167,7 @@ namespace de.cyteren.logging
         {
             // Same path as trace, so this check and trace(obj, exception) use the same Level.Trace
             // threshold.
-            global::log4net.Core.ILogger logger2 = ((global::log4net.Core.ILoggerWrapper)log).Logger;
-            return logger2.IsEnabledFor(global::log4net.Core.Level.Trace);
+            return ((global::log4net.Core.ILoggerWrapper)log).Logger.IsEnabledFor(global::log4net.Core.Level.Trace);
         }
 
         [LineNumberTable(144), MethodImpl(MethodImplOptions.NoInlining)]
